@@ -44,6 +44,7 @@ public class GameCompleteScript : MonoBehaviour {
 		}
 		else{
 			Application.LoadLevel("LevelSelectionScroll");
+			return;
 		}
 		GssAdSdk.MelrovikAds.logScreen("Next Level Button Click");
 		GameConstants.sceneToLoad="Level 1";

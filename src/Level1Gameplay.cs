@@ -27,7 +27,10 @@ public class Level1Gameplay : MonoBehaviour {
 	
 	}
 	void OnTriggerEnter(Collider col){
-
+		if (col.transform.root.tag == "Player") {
+			runnerCam.SetActive (true);
+			StartCoroutine(StopRunnerCam());
+		}
 
 	}
 

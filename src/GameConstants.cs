@@ -1,0 +1,5 @@
+public static class GameConstants {
+
+	public static bool wasInGamePlay;
+	public static string sceneToLoad;
+}

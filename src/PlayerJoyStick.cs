@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerJoyStick : MonoBehaviour {
+
+	public float playerSpeed;
+}
