@@ -160,9 +160,14 @@ namespace UnityEngine
             }
         }
 
+        MethodInfo Method(string methodName)
+        {
+            return GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        }
+
         internal bool Send(string methodName, object value)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = Method(methodName);
             if (method == null)
             {
                 return false;
@@ -184,7 +189,7 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName)
         {
-            IEnumerator routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
+            IEnumerator routine = (IEnumerator)Method(methodName).Invoke(this, null);
             Start(routine, methodName);
         }
 
