@@ -31,7 +31,7 @@ public class CatchTests : SceneTest
 		return catcher.gameObject.collider;
 	}
 
-	void AssertCaught (string suspectDown)
+	void AssertCaught (string suspectDown, float completeAfter)
 	{
 		Assert.False (controls.activeSelf);
 		Assert.False (canVas.activeSelf);
@@ -48,16 +48,16 @@ public class CatchTests : SceneTest
 		Assert.True (dog.animation.IsPlaying ("Howl"));
 		Assert.True (howl.activeSelf);
 		Assert.False (complete.activeSelf);
-		Play (2.2f);
+		Play (completeAfter);
 		Assert.True (complete.activeSelf);
-		Assert.False (boost.activeSelf);
 	}
 
 	[Fact]
 	public void CatchTheBadGuyCatchesTheSuspectAndUnlocksTheNextLevel ()
 	{
 		Host.Enter (StageCatch ("Level 1"), dogBody);
-		AssertCaught ("stay down");
+		AssertCaught ("stay down", 2.2f);
+		Assert.False (boost.activeSelf);
 		Assert.False (fail.activeSelf);
 		Assert.Equal ("true", PlayerPrefs.GetString ("Level_2_Unlocked"));
 	}
@@ -93,7 +93,8 @@ public class CatchTests : SceneTest
 	public void CatchTheBadGuy2CatchesTheBackpackSuspectAndUnlocksTheNextLevel ()
 	{
 		Host.Enter (StageCatch2 ("level 3"), dogBody);
-		AssertCaught ("Backpack Stay Down");
+		AssertCaught ("Backpack Stay Down", 2.2f);
+		Assert.False (boost.activeSelf);
 		Assert.Equal ("true", PlayerPrefs.GetString ("Level_4_Unlocked"));
 	}
 
@@ -120,19 +121,8 @@ public class CatchTests : SceneTest
 		Play (1f);
 		Assert.False (caughtCam.activeSelf);
 		Host.Enter (takeDown.gameObject.collider, dogBody);
-		Assert.True (suspect.animation.IsPlaying ("stay down"));
-		Assert.True (caughtCam.activeSelf);
-		Play (0.4f);
-		float stoppedAt = suspect.transform.position.z;
-		Play (1f);
-		Assert.Equal (stoppedAt, dog.transform.position.z);
-		Assert.True (dog.animation.IsPlaying ("Howl"));
-		Assert.True (howl.activeSelf);
-		Assert.False (complete.activeSelf);
-		Play (1.2f);
-		Assert.False (controls.activeSelf);
+		AssertCaught ("stay down", 1.2f);
 		Assert.False (pause.activeSelf);
-		Assert.True (complete.activeSelf);
 		Assert.False (fail.activeSelf);
 		Assert.Equal ("true", PlayerPrefs.GetString ("Level_3_Unlocked"));
 	}
