@@ -54,7 +54,6 @@ public class CatchTheBadGuy : MonoBehaviour {
         suspect.animation.Play("trip");
         caughtCam.SetActive(true);
         mainCam.SetActive(false);
-        suspect.animation.Play("stay down");
         // Lets the trip start before the suspect's path movement is stopped.
         yield return new WaitForSeconds(0.35f);
         suspect.GetComponent<hoMove>().Stop();

@@ -46,8 +46,8 @@ public class CatchTheBadGuy2 : MonoBehaviour {
         suspect.animation.Play("Backpack Trip");
         mainCam.SetActive(false);
         caughtCam.SetActive(true);
-        suspect.animation.Play("Backpack Stay Down");
         yield return new WaitForSeconds(0.35f);
+        suspect.animation.Play("Backpack Stay Down");
         suspect.GetComponent<hoMove>().Stop();
         player.transform.position = new Vector3(suspect.transform.position.x, suspect.transform.position.y, suspect.transform.position.z);
         player.animation.Play("Howl");

@@ -20,7 +20,8 @@ public class Level2TakeDown : MonoBehaviour {
 		runnerCam.SetActive (false);
 	}
 	void OnTriggerEnter(Collider col){
-		if (col.transform.root.tag == "Player") {
+		if (col.transform.root.tag == "Player" && !caught) {
+			caught = true;
 			buTTon.SetActive(false);
 			canVas.SetActive(false);
 			player.animation.Play("Claw");
@@ -40,8 +41,8 @@ public class Level2TakeDown : MonoBehaviour {
 		suspect.animation.Play ("trip");
 		mainCam.SetActive(false);
 		runnerCam.SetActive (true);
-		suspect.animation.Play ("stay down");
 		yield return new WaitForSeconds(.35f);
+		suspect.animation.Play ("stay down");
 		canVas.SetActive (false);
 		buTTon.SetActive (false);
 		suspect.GetComponent<hoMove> ().Stop ();

@@ -12,12 +12,12 @@ public class LevelSelection : MonoBehaviour {
 
 		backGround.CrossFadeAlpha (0.85f, 0f, false);
 		// Zero duration applies each alpha at once instead of fading.
-		level1unlocked.CrossFadeAlpha (80f, 0f, false);
-		level2unlocked.CrossFadeAlpha (80f, 0f, false);
-		level3unlocked.CrossFadeAlpha (80f, 0f, false);
-		level4unlocked.CrossFadeAlpha (80f, 0f, false);
-		level5unlocked.CrossFadeAlpha (80f, 0f, false);
-		level6unlocked.CrossFadeAlpha (80f, 0f, false);
+		level1unlocked.CrossFadeAlpha (0.8f, 0f, false);
+		level2unlocked.CrossFadeAlpha (0.8f, 0f, false);
+		level3unlocked.CrossFadeAlpha (0.8f, 0f, false);
+		level4unlocked.CrossFadeAlpha (0.8f, 0f, false);
+		level5unlocked.CrossFadeAlpha (0.8f, 0f, false);
+		level6unlocked.CrossFadeAlpha (0.8f, 0f, false);
 
 		// Each lock overlay follows its own flag equal to the string "true". levelUnlock ends as
 		// the last level found set, so flags for 2 and 4 give 4.

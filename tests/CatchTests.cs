@@ -31,15 +31,16 @@ public class CatchTests : SceneTest
 		return catcher.gameObject.collider;
 	}
 
-	void AssertCaught (string suspectDown, float completeAfter)
+	void AssertCaught (string suspectTrip, string suspectDown, float completeAfter)
 	{
 		Assert.False (controls.activeSelf);
 		Assert.False (canVas.activeSelf);
 		Assert.True (dog.animation.IsPlaying ("Claw"));
-		Assert.True (suspect.animation.IsPlaying (suspectDown));
+		Assert.True (suspect.animation.IsPlaying (suspectTrip));
 		Assert.True (caughtCam.activeSelf);
 		Assert.False (mainCam.activeSelf);
 		Play (0.4f);
+		Assert.True (suspect.animation.IsPlaying (suspectDown));
 		float stoppedAt = suspect.transform.position.z;
 		Play (1f);
 		Assert.True (stoppedAt > 4f);
@@ -56,7 +57,7 @@ public class CatchTests : SceneTest
 	public void CatchTheBadGuyCatchesTheSuspectAndUnlocksTheNextLevel ()
 	{
 		Host.Enter (StageCatch ("Level 1"), dogBody);
-		AssertCaught ("stay down", 2.2f);
+		AssertCaught ("trip", "stay down", 2.2f);
 		Assert.False (boost.activeSelf);
 		Assert.False (fail.activeSelf);
 		Assert.Equal ("true", PlayerPrefs.GetString ("Level_2_Unlocked"));
@@ -93,7 +94,7 @@ public class CatchTests : SceneTest
 	public void CatchTheBadGuy2CatchesTheBackpackSuspectAndUnlocksTheNextLevel ()
 	{
 		Host.Enter (StageCatch2 ("level 3"), dogBody);
-		AssertCaught ("Backpack Stay Down", 2.2f);
+		AssertCaught ("Backpack Trip", "Backpack Stay Down", 2.2f);
 		Assert.False (boost.activeSelf);
 		Assert.Equal ("true", PlayerPrefs.GetString ("Level_4_Unlocked"));
 	}
@@ -121,7 +122,7 @@ public class CatchTests : SceneTest
 		Play (1f);
 		Assert.False (caughtCam.activeSelf);
 		Host.Enter (takeDown.gameObject.collider, dogBody);
-		AssertCaught ("stay down", 1.2f);
+		AssertCaught ("trip", "stay down", 1.2f);
 		Assert.False (pause.activeSelf);
 		Assert.False (fail.activeSelf);
 		Assert.Equal ("true", PlayerPrefs.GetString ("Level_3_Unlocked"));
